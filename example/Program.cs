@@ -17,7 +17,7 @@ scene.Frame();
 Console.WriteLine($"torque {car.WheelRL.motorTorque}, {car.WheelRR.motorTorque}; steer {car.WheelFL.steerAngle}, {car.WheelFR.steerAngle}");
 Console.WriteLine($"camera at {cam.position}, forward {cam.forward}");
 
-// The engine's part: builds the car and the camera and calls their methods in Unity's order.
+// The engine's part: calls the scripts' methods in Unity's order.
 public class Scene {
     public CarController car;
     public CameraControl cam;

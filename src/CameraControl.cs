@@ -89,6 +89,8 @@ public class CameraControl : MonoBehaviour {
         // Offsets are in the car's own axes: 8 units up and 12 units behind.
         myTransform.position = target.position + target.transform.up * 8 - target.transform.forward * 12;
         myTransform.LookAt(target);
+        x = myTransform.rotation.eulerAngles.y;
+        y = myTransform.rotation.eulerAngles.x;
     }
 
     public static float ClampAngle(float angle, float min, float max) {

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which is not rebuilt here: only what src/ and the example use, no physics, no drawing.
+// Stand-in for the Unity engine: only what src/ and the example use, no physics, no drawing.
 using System;
 using System.Collections.Generic;
 using Numerics = System.Numerics;
@@ -67,11 +67,11 @@ public struct Vector2 {
 
 public struct Quaternion {
     private Numerics.Quaternion q;
+    public Vector3 eulerAngles;
 
-    // Degrees, turned about z, then x, then y.
     public static Quaternion Euler(float x, float y, float z) {
         float rad = MathF.PI / 180;
-        return new Quaternion { q = Numerics.Quaternion.CreateFromYawPitchRoll(y * rad, x * rad, z * rad) };
+        return new Quaternion { q = Numerics.Quaternion.CreateFromYawPitchRoll(y * rad, x * rad, z * rad), eulerAngles = new Vector3(x, y, z) };
     }
 
     public static Vector3 operator *(Quaternion rotation, Vector3 point) {

@@ -2,11 +2,11 @@ using UnityEngine;
 using Xunit;
 
 public class SceneTests {
-    const string SetUp = "(-7.00, 8.00, 3.00)", Orbited = "(1.65, 7.43, -2.79)";
+    const string SetUp = "(-7.00, 8.00, 3.00)", Orbited = "(-3.53, 5.19, 3.45)";
     Scene scene;
 
     public SceneTests() {
-        Input.axes = new() { ["Mouse X"] = 10, ["Mouse Y"] = -20 };
+        Input.axes = new() { ["Mouse X"] = 1, ["Mouse Y"] = 1 };
         Press(TouchPhase.Moved, 1200);
         CameraControl.Accel = CameraControl.Brake = CameraControl.Steer = false;
         scene = new Scene();
